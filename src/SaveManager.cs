@@ -10,6 +10,7 @@ public class SaveManager{
 	float lastPlayTime;
 	
     public SaveManager(){
+		lastPlayTime = LoadFloat("playTime", 0);
     }
 	
 	

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class apkVersion : MonoBehaviour {
+	public string versionName {
+		get { return Application.version; }
+	}
+}
