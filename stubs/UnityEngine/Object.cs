@@ -94,8 +94,7 @@ namespace UnityEngine
 		internal void DestroyNow()
 		{
 			if (activeInHierarchy) Activate(this, false);
-			transform.SetParent(null, false);
-			roots.Remove(this);
+			transform.Detach();
 			foreach (GameObject go in Tree(this, false))
 			{
 				go.destroyed = true;
@@ -177,12 +176,17 @@ namespace UnityEngine
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			bool was = gameObject.activeInHierarchy;
-			if (parent is null) GameObject.roots.Remove(gameObject);
-			else parent.children.Remove(this);
+			Detach();
 			parent = p;
 			if (p is null) GameObject.roots.Add(gameObject);
 			else p.children.Add(this);
 			if (was != gameObject.activeInHierarchy) GameObject.Activate(gameObject, !was);
+		}
+
+		internal void Detach()
+		{
+			if (parent is null) GameObject.roots.Remove(gameObject);
+			else parent.children.Remove(this);
 		}
 
 		public Transform Find(string n) => children.FirstOrDefault(c => c.name == n);
