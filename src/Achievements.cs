@@ -15,7 +15,7 @@ public class Achievements : MonoBehaviour {
 	/// <summary>
 	/// Five thresholds per category, one for each idx 0 to 4.
 	/// </summary>
-	static long[] DIST = { 100, 300, 500, 1000, 1000 };
+	static long[] DIST = { 100, 300, 500, 1000, 2000 };
 	static long[] STAR = { 100, 500, 1000, 5000, 10000 };
 	static long[] BALLS = { 5, 15, 30, 60, 90 };
 	static long[] BGS = { 5, 10, 15, 20, 25 };

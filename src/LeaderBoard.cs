@@ -7,12 +7,18 @@ public class LeaderBoard : MonoBehaviour {
 	string leaderboard1 = "new leaderboard1";
 
 	/// <summary>
-	/// Subscribes to static events; every instance adds its own handlers.
+	/// Subscribes to static events; every instance adds its own handlers and removes them in OnDestroy.
 	/// </summary>
-	public LeaderBoard()
+	void Awake()
 	{
 		UM_GameServiceManager.ActionScoreSubmitted += HandleActionScoreSubmitted;
 		UM_GameServiceManager.ActionScoresListLoaded += HandleActionScoresListLoaded;
+	}
+
+	void OnDestroy()
+	{
+		UM_GameServiceManager.ActionScoreSubmitted -= HandleActionScoreSubmitted;
+		UM_GameServiceManager.ActionScoresListLoaded -= HandleActionScoresListLoaded;
 	}
 
 	public void OnButtonClick() {
@@ -44,7 +50,7 @@ public class LeaderBoard : MonoBehaviour {
 	private void HandleActionScoresListLoaded (UM_LeaderboardResult res)
 	{
 		if(res.IsSucceeded) {
-			List<UM_Score> scores = res.Leaderboard.GetScoresList(UM_TimeSpan.WEEK, UM_CollectionType.GLOBAL);
+			List<UM_Score> scores = res.Leaderboard.GetScoresList(UM_TimeSpan.ALL_TIME, UM_CollectionType.GLOBAL);
 			
 			Debug.Log("Score loaded, res.Leaderboard.GetScoresList().Count : " + scores.Count);
 			for(int i = 0; i < scores.Count; i++)

@@ -11,6 +11,11 @@ public class LoginGP : MonoBehaviour
         Invoke("LoginFailed",30);
     }
 
+    private void OnDisable()
+    {
+        CancelInvoke();
+    }
+
     private void LoginFailed()
     {
         msg_txt.text = "Login Failed";

@@ -98,7 +98,11 @@ namespace UnityEngine
 			foreach (GameObject go in Tree(this, false))
 			{
 				go.destroyed = true;
-				foreach (Component c in go.components) c.destroyed = true;
+				foreach (Component c in go.components)
+				{
+					if (c is MonoBehaviour b && b.awoken) b.Call("OnDestroy");
+					c.destroyed = true;
+				}
 			}
 		}
 
@@ -208,7 +212,7 @@ namespace UnityEngine
 		internal IEnumerator routine;
 		internal float wakeAt;
 		internal int frame;
-		internal bool stopped;
+		internal bool stopped, invoke;
 	}
 
 	public class WaitForSeconds
@@ -229,7 +233,10 @@ namespace UnityEngine
 			if (routine != null) routine.stopped = true;
 		}
 
-		public void Invoke(string methodName, float time) => StartCoroutine(CallLater(methodName, time));
+		// Unlike a coroutine, an Invoke goes on while the object is inactive, until CancelInvoke.
+		public void Invoke(string methodName, float time) => StartCoroutine(CallLater(methodName, time)).invoke = true;
+
+		public void CancelInvoke() => Player.StopCoroutines(this, true);
 
 		IEnumerator CallLater(string methodName, float time)
 		{

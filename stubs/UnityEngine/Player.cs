@@ -78,9 +78,9 @@ namespace UnityEngine
 			return c;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner)
+		internal static void StopCoroutines(MonoBehaviour owner, bool invokes = false)
 		{
-			foreach (Coroutine c in routines.Where(c => c.owner == owner)) c.stopped = true;
+			foreach (Coroutine c in routines.Where(c => c.owner == owner && c.invoke == invokes)) c.stopped = true;
 		}
 
 		static void Step(Coroutine c)
