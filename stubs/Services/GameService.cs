@@ -23,7 +23,7 @@ namespace SA.Common.Pattern
 
 public enum UM_ConnectionState { DISCONNECTED, CONNECTED }
 
-public enum UM_TimeSpan { ALL_TIME, WEEK }
+public enum UM_TimeSpan { ALL_TIME }
 
 public enum UM_CollectionType { GLOBAL }
 

@@ -79,16 +79,21 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList())
 			{
 				if (go.destroyed || go.activeInHierarchy != on) return;
-				if (on && !b.awoken)
-				{
-					b.awoken = true;
-					b.Call("Awake");
-				}
-				if (!on) Player.StopCoroutines(b);
-				b.Call(on ? "OnEnable" : "OnDisable");
+				Switch(b, on);
 			}
 			foreach (Transform child in go.transform.children.ToList())
 				if (child.gameObject.activeSelf) Activate(child.gameObject, on);
+		}
+
+		static void Switch(MonoBehaviour b, bool on)
+		{
+			if (on && !b.awoken)
+			{
+				b.awoken = true;
+				b.Call("Awake");
+			}
+			if (!on) Player.StopCoroutines(b);
+			b.Call(on ? "OnEnable" : "OnDisable");
 		}
 
 		internal void DestroyNow()
@@ -123,12 +128,7 @@ namespace UnityEngine
 		{
 			Component c = (Component)Activator.CreateInstance(type);
 			Attach(c);
-			if (c is MonoBehaviour b && activeInHierarchy)
-			{
-				b.awoken = true;
-				b.Call("Awake");
-				b.Call("OnEnable");
-			}
+			if (c is MonoBehaviour b && activeInHierarchy) Switch(b, true);
 			return c;
 		}
 
