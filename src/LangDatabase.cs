@@ -6,8 +6,8 @@ public class LangDatabase : XMLLoader {
 	
 	public Lang GetLang(int langID) {
 		// Looks up the Lang node whose id attribute equals langID.
-		XmlNode godNode = SelectSingleNode("LangList/Lang[@id='" + langID + "']");
+		XmlNode langNode = SelectSingleNode("LangList/Lang[@id='" + langID + "']");
 		
-		return new Lang(godNode);
+		return new Lang(langNode);
 	}
 }
