@@ -23,22 +23,18 @@ public class AnalyticsManager {
 	{
 		// Every game action is sent under the single name EVENT, with the action carried in the
 		// EventName parameter.
-		string eventName = EVENT;
-
 		Dictionary<string,object> eventParameters = new Dictionary<string,object>();
 	    eventParameters.Add ("EventName", evtName);
 
-		Analytics.CustomEvent (eventName, eventParameters);
+		Analytics.CustomEvent (EVENT, eventParameters);
 	}
 
 	public void Quit()
 	{
-		string eventName = QUIT_GAME;
-
 		Dictionary<string,object> eventParameters = new Dictionary<string,object>();
 		// Seconds since the app started, unaffected by time scale or pauses.
 		eventParameters.Add ("PlayTime", Time.realtimeSinceStartup);
 
-		Analytics.CustomEvent (eventName, eventParameters);
+		Analytics.CustomEvent (QUIT_GAME, eventParameters);
 	}
 }

@@ -114,9 +114,7 @@ public class GameManager : MonoBehaviour {
 	/// </summary>
 	public void Share(){
 		
-		string shareURL = Config.RATE_URL_HTTP;
-				
-		UM_ShareUtility.ShareMedia("?", "당신은 고양이에게 살해당할 수도 있을까요? 정답은 예스입니다. " + shareURL + " #냥치하자!" );
+		UM_ShareUtility.ShareMedia("?", "당신은 고양이에게 살해당할 수도 있을까요? 정답은 예스입니다. " + Config.RATE_URL_HTTP + " #냥치하자!" );
 	}
 	
 	
