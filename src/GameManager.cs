@@ -88,7 +88,7 @@ public class GameManager : MonoBehaviour {
 	
 	public SoundManager SoundMgr {
 		// Searched by tag on every access. Throws if no object is tagged SoundManager.
-		get{ return GameObject.FindWithTag("SoundManager").gameObject.GetComponent<SoundManager>(); }
+		get{ return GameObject.FindWithTag("SoundManager").GetComponent<SoundManager>(); }
 	}
 	
 	public sollelin.SceneManager SceneMgr {

@@ -32,7 +32,7 @@ public class Hud : MonoBehaviour {
 	/// </summary>
 	void OnTouchBackButton(){
 		
-		Messages ms = GameObject.FindWithTag("Messages").gameObject.GetComponent<Messages>();	
+		Messages ms = GameObject.FindWithTag("Messages").GetComponent<Messages>();	
 		GameObject curWin = ms.GetActivePrefebWin();
 		
 		if(curWin == null)

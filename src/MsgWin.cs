@@ -14,8 +14,8 @@ public abstract class MsgWin : MonoBehaviour {
 	/// throw.
 	/// </summary>
 	void Awake(){
-		sheet = base.transform.Find("Sheet").gameObject;
-		winFrame = base.transform.Find("WinFrame").gameObject;
+		sheet = transform.Find("Sheet").gameObject;
+		winFrame = transform.Find("WinFrame").gameObject;
 		
 	}
 	
@@ -36,8 +36,8 @@ public abstract class MsgWin : MonoBehaviour {
 	/// -2000 after 0.5 s.
 	/// </summary>
 	void Effect_In(){
-		sheet.gameObject.GetComponent<Image>().DOFade(0, 0.4f).From();
-		winFrame.gameObject.transform.DOLocalMoveY(-2000, 0.4f, false).SetEase(Ease.OutBack).SetDelay(0.5f).From();
+		sheet.GetComponent<Image>().DOFade(0, 0.4f).From();
+		winFrame.transform.DOLocalMoveY(-2000, 0.4f, false).SetEase(Ease.OutBack).SetDelay(0.5f).From();
 	}
 	
 	
@@ -45,8 +45,8 @@ public abstract class MsgWin : MonoBehaviour {
 	/// Only the sheet fade destroys the window, 0.4 s after closing starts.
 	/// </summary>
 	void Effect_Out(){
-		sheet.gameObject.GetComponent<Image>().DOFade(0, 0.4f).OnComplete(RemoveMe);
-		winFrame.gameObject.transform.DOLocalMoveY(-2000, 0.4f, false).SetEase(Ease.OutBack);
+		sheet.GetComponent<Image>().DOFade(0, 0.4f).OnComplete(RemoveMe);
+		winFrame.transform.DOLocalMoveY(-2000, 0.4f, false).SetEase(Ease.OutBack);
 	}
 	
 	

@@ -5,7 +5,7 @@ public class ObjectManager : MonoBehaviour {
 	private Messages messages {
 		get {
             // Looked up on every access; throws if no object carries the Messages tag.
-            return GameObject.FindWithTag("Messages").gameObject.GetComponent<Messages>();
+            return GameObject.FindWithTag("Messages").GetComponent<Messages>();
         }
 	}
     
